@@ -16,6 +16,19 @@ namespace Fenvovo.ClientAce.OpcCmn
         
         #endregion
 
+        #region Private Methods
+
+        /// <summary>Releases the native client held by the enumerator.</summary>
+        private unsafe void ReleaseResources()
+        {
+            if (this.m_AscCmnClient != null)
+            {
+                Module1.delete(this.m_AscCmnClient);
+                this.m_AscCmnClient = null;
+            }
+        }
+        #endregion
+
         #region Public Methods
 
         #region IDisposable Members

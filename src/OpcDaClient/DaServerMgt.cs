@@ -188,6 +188,40 @@ namespace Fenvovo.ClientAce.OpcDaClient
             ItemResultCallback[] itemResults);
         #endregion
 
+        #region Private Methods
+
+        /// <summary>Frees the delegate handles and deletes the native callback and client.</summary>
+        private void ReleaseResources()
+        {
+            if (this.m_ServerStateChangedHandle.IsAllocated)
+            {
+                this.m_ServerStateChangedHandle.Free();
+            }
+            if (this.m_DataChangedHandle.IsAllocated)
+            {
+                this.m_DataChangedHandle.Free();
+            }
+            if (this.m_ReadCompletedHandle.IsAllocated)
+            {
+                this.m_ReadCompletedHandle.Free();
+            }
+            if (this.m_WriteCompletedHandle.IsAllocated)
+            {
+                this.m_WriteCompletedHandle.Free();
+            }
+            if (this.m_Callback != null)
+            {
+                Module1.delete(this.m_Callback);
+                this.m_Callback = null;
+            }
+            if (this.m_AscDaClient != null)
+            {
+                Module1.delete(this.m_AscDaClient);
+                this.m_AscDaClient = null;
+            }
+        }
+        #endregion
+
         #region IDisposable Members
 
         /// <summary>

@@ -7,6 +7,39 @@ using Fenvovo.ClientAce.OpcCmn;
 namespace Fenvovo.ClientAce.OpcDaClient
 {
     /// <summary>
+    /// <para>The kinds of <see cref="UserIdentityToken"/>.</para>
+    /// </summary>
+    public enum UserTokenType
+    {
+        /// <summary>
+        /// <para>No user identity.</para>
+        /// </summary>
+        Anonymous
+    }
+
+    /// <summary>
+    /// <para>The interfaces a client can use to browse the server address space.</para>
+    /// </summary>
+    public enum BrowseInterface
+    {
+        /// <summary>
+        /// <para>The interface the server prefers.</para>
+        /// </summary>
+        Default
+    }
+
+    /// <summary>
+    /// <para>The Windows certificate store locations.</para>
+    /// </summary>
+    public enum WinStoreLocation
+    {
+        /// <summary>
+        /// <para>The store of the current user.</para>
+        /// </summary>
+        CurrentUser
+    }
+
+    /// <summary>
     /// <para>Represents a UserIdentityToken.</para>
     /// </summary>
     public class UserIdentityToken
