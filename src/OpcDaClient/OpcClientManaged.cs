@@ -14,7 +14,22 @@ namespace Fenvovo.ClientAce.OpcDaClient
         /// <summary>
         /// <para>No user identity.</para>
         /// </summary>
-        Anonymous
+        Anonymous,
+
+        /// <summary>
+        /// <para>A user name and password.</para>
+        /// </summary>
+        UserName,
+
+        /// <summary>
+        /// <para>An X.509 certificate.</para>
+        /// </summary>
+        Certificate,
+
+        /// <summary>
+        /// <para>A token issued by an external service.</para>
+        /// </summary>
+        IssuedToken
     }
 
     /// <summary>
@@ -77,6 +92,14 @@ namespace Fenvovo.ClientAce.OpcDaClient
         private string m_Password;
 
         /// <summary>
+        /// <para>Initializes a new instance of the <see cref="UserIdentityTokenUserPassword"/>.</para>
+        /// </summary>
+        public UserIdentityTokenUserPassword()
+        {
+            m_UserTokenType = UserTokenType.UserName;
+        }
+
+        /// <summary>
         /// <para>Gets or sets the name of the user.</para>
         /// </summary>
         public string UserName
@@ -107,6 +130,15 @@ namespace Fenvovo.ClientAce.OpcDaClient
         /// </summary>
         private byte[] m_UserCertificate;
         private byte[] m_UserPrivateKey;
+
+        /// <summary>
+        /// <para>Initializes a new instance of the <see cref="UserIdentityTokenCertificate"/>.</para>
+        /// </summary>
+        public UserIdentityTokenCertificate()
+        {
+            m_UserTokenType = UserTokenType.Certificate;
+        }
+
         /// <summary>
         /// <para>Gets or sets the certificate of the user.</para>
         /// </summary>
@@ -137,6 +169,14 @@ namespace Fenvovo.ClientAce.OpcDaClient
         /// </summary>
         private byte[] m_UserTokenData;
         private string m_EncryptionAlgorithm;
+
+        /// <summary>
+        /// <para>Initializes a new instance of the <see cref="UserIdentityTokenIssuedToken"/>.</para>
+        /// </summary>
+        public UserIdentityTokenIssuedToken()
+        {
+            m_UserTokenType = UserTokenType.IssuedToken;
+        }
 
         /// <summary>
         /// <para>Gets or sets the token data of the user.</para>
