@@ -57,6 +57,7 @@ namespace Fenvovo.ClientAce.Tests
             Assert.Equal("", certificate.IssuerDomainComponent);
             Assert.Null(certificate.PrivateKey);
             certificate.Dispose();
+            certificate.Dispose();
         }
     }
 }

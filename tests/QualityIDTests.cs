@@ -23,7 +23,7 @@ namespace Fenvovo.ClientAce.Tests
             Assert.False(exceeded.IsGood);
 
             Assert.True(new QualityID(0xC3) == QualityID.OPC_QUALITY_GOOD);
-            Assert.Equal("unknown", new QualityID(0xFC).Name);
+            Assert.Equal("unknown 0xFC", new QualityID(0xFC).Name);
         }
     }
 }

@@ -29,8 +29,8 @@ namespace Fenvovo.ClientAce.Tests
         {
             ResultID result = new ResultID(0x00049999);
 
-            Assert.Equal("unknown", result.Name);
-            Assert.Equal("unknown", result.Description);
+            Assert.Equal("unknown 0x00049999", result.Name);
+            Assert.Equal("unknown 0x00049999", result.Description);
         }
 
         [Fact]

@@ -7,12 +7,12 @@ namespace Fenvovo.ClientAce.OpcCmn
 	{
 		/// <summary>
 		/// Owned by this instance and freed in ReleaseNative. It is null when the constructor's
-		/// allocation returned null.
+		/// allocation returned null, and after ReleaseNative.
 		/// </summary>
 		private unsafe UaPkiCertificate* m_pUaPkiCertificate;
 
 		/// <summary>
-		/// Stays null until setPrivateKey runs.
+		/// Stays null until setPrivateKey runs, and is null again after ReleaseNative.
 		/// </summary>
 		private unsafe UaPkiRsaKeyPair* m_pRsaKeyPair;
 
@@ -250,6 +250,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 				UaPkiCertificate* ptr4 = ptr3;
 				Module1.tt(ptr4);
 				Module1.delete(ptr4);
+				m_pUaPkiCertificate = null;
 			}
 			UaPkiRsaKeyPair* ptr = m_pRsaKeyPair;
 			if (ptr != null)
@@ -257,6 +258,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 				UaPkiRsaKeyPair* ptr2 = ptr;
 				Module1.sy(ptr2);
 				Module1.delete(ptr2);
+				m_pRsaKeyPair = null;
 			}
 		}
 

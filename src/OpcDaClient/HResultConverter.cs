@@ -118,10 +118,8 @@ namespace Fenvovo.ClientAce.OpcDaClient
 				case unchecked((int)0x00000001): { return "S_FALSE"; }
 			}
 
-			// The argument is treated as a custom numeric format string with no digit
-			// placeholders, so every unmapped code gives the same literal text rather than its
-			// number.
-			return hresult.ToString("unknown");
+			// Unmapped codes keep their number, so distinct unknown errors stay apart.
+			return "unknown 0x" + hresult.ToString("X8");
 		}
 	
 		/// <summary>
@@ -235,9 +233,8 @@ namespace Fenvovo.ClientAce.OpcDaClient
                 case unchecked((int)0x00000001): { return "The function was partially successful"; }
             }
 
-            // This fallback text hides the actual code, so callers who need it should read
-            // ResultID.Code.
-            return hresult.ToString("unknown");
+            // Unmapped codes keep their number in the fallback text.
+            return "unknown 0x" + hresult.ToString("X8");
         }
     }
 }

@@ -39,8 +39,8 @@ namespace Fenvovo.ClientAce.OpcDaClient
 				case 0x58: { return "OPC_QUALITY_SUB_NORMAL"; }
 			}
 
-			// Bits with no constant get the same fallback text as an unknown HRESULT.
-			return quality.ToString("unknown");
+			// Bits with no constant get the same fallback form as an unknown HRESULT.
+			return "unknown 0x" + quality.ToString("X2");
 		}
 	}
 }

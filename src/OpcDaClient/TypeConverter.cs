@@ -96,6 +96,12 @@ namespace Fenvovo.ClientAce.OpcDaClient
                 // never comes back from a round trip.
                 return _OpcUa_BuiltInType.OpcUa_BuiltInType_SByte;
             }
+            else if (type == typeof(SByte[]))
+            {
+                *isArray = 1;
+
+                return _OpcUa_BuiltInType.OpcUa_BuiltInType_SByte;
+            }
             else if (type == typeof(Int16[]))
             {
                 *isArray = 1;
