@@ -15,6 +15,14 @@ namespace Fenvovo.ClientAce.OpcCmn
 			return m_pRsaKeyPair != null ? m_pRsaKeyPair->toDER() : null;
 		}
 
+		/// <summary>
+		/// Reads the held DER bytes as an X.509 certificate.
+		/// </summary>
+		private unsafe X509Certificate2 x509Certificate()
+		{
+			return new X509Certificate2(m_pUaPkiCertificate->toDER());
+		}
+
 		private string commonName()
 		{
 			return subjectCommonName();
@@ -23,9 +31,9 @@ namespace Fenvovo.ClientAce.OpcCmn
 		/// <summary>
 		/// The SHA-1 hash of the whole certificate.
 		/// </summary>
-		private unsafe byte[] thumbPrint()
+		private byte[] thumbPrint()
 		{
-			return new X509Certificate2(m_pUaPkiCertificate->toDER()).GetCertHash();
+			return x509Certificate().GetCertHash();
 		}
 
 		private string iPAddress()
@@ -38,35 +46,34 @@ namespace Fenvovo.ClientAce.OpcCmn
 			return subjectAltName(0x86);
 		}
 
-		private unsafe string validFrom()
+		private string validFrom()
 		{
-			DateTime notBefore = new X509Certificate2(m_pUaPkiCertificate->toDER()).NotBefore;
+			DateTime notBefore = x509Certificate().NotBefore;
 			return notBefore.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
 		}
 
-		private unsafe string validTo()
+		private string validTo()
 		{
-			DateTime notAfter = new X509Certificate2(m_pUaPkiCertificate->toDER()).NotAfter;
+			DateTime notAfter = x509Certificate().NotAfter;
 			return notAfter.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
 		}
 
-		private unsafe string serialNumber()
+		private string serialNumber()
 		{
-			return new X509Certificate2(m_pUaPkiCertificate->toDER()).SerialNumber;
+			return x509Certificate().SerialNumber;
 		}
 
-		private unsafe string signatureAlgorithm()
+		private string signatureAlgorithm()
 		{
-			return new X509Certificate2(m_pUaPkiCertificate->toDER()).SignatureAlgorithm.FriendlyName;
+			return x509Certificate().SignatureAlgorithm.FriendlyName;
 		}
 
 		/// <summary>
 		/// The size of the public key in bits.
 		/// </summary>
-		private unsafe string cipherStrength()
+		private string cipherStrength()
 		{
-			X509Certificate2 certificate = new X509Certificate2(m_pUaPkiCertificate->toDER());
-			return certificate.PublicKey.Key.KeySize.ToString(CultureInfo.InvariantCulture);
+			return x509Certificate().PublicKey.Key.KeySize.ToString(CultureInfo.InvariantCulture);
 		}
 
 		private string subjectCommonName()
@@ -143,9 +150,9 @@ namespace Fenvovo.ClientAce.OpcCmn
 		/// Returns the values of one part of the subject or issuer name, in the order the
 		/// certificate holds them, joined with '.'; empty when the name lacks the part.
 		/// </summary>
-		private unsafe string namePart(bool issuer, string key)
+		private string namePart(bool issuer, string key)
 		{
-			X509Certificate2 certificate = new X509Certificate2(m_pUaPkiCertificate->toDER());
+			X509Certificate2 certificate = x509Certificate();
 			X500DistinguishedName name = issuer ? certificate.IssuerName : certificate.SubjectName;
 			// Without the Reversed flag the parts come one a line in the certificate's own order.
 			string decoded = name.Decode(X500DistinguishedNameFlags.UseNewLines | X500DistinguishedNameFlags.DoNotUseQuotes);
@@ -164,9 +171,9 @@ namespace Fenvovo.ClientAce.OpcCmn
 		/// Returns the first entry with the given tag in the subject alternative name extension,
 		/// read from its raw DER: 0x86 is a URI, 0x87 an IP address. Empty when there is none.
 		/// </summary>
-		private unsafe string subjectAltName(byte tag)
+		private string subjectAltName(byte tag)
 		{
-			X509Extension extension = new X509Certificate2(m_pUaPkiCertificate->toDER()).Extensions["2.5.29.17"];
+			X509Extension extension = x509Certificate().Extensions["2.5.29.17"];
 			if (extension == null)
 			{
 				return string.Empty;
