@@ -19,7 +19,7 @@ internal static unsafe class Module1
     }
 
     /// <summary>Copy-constructs a certificate: self gets its own copy of other's bytes.</summary>
-    internal static UaPkiCertificate* ts(UaPkiCertificate* self, UaPkiCertificate* other)
+    internal static UaPkiCertificate* CopyCertificate(UaPkiCertificate* self, UaPkiCertificate* other)
     {
         self->m_Length = other->m_Length;
         self->m_pData = (byte*)Marshal.AllocHGlobal(other->m_Length);
@@ -28,14 +28,14 @@ internal static unsafe class Module1
     }
 
     /// <summary>Destroys a certificate, freeing its bytes.</summary>
-    internal static void tt(UaPkiCertificate* self)
+    internal static void DestroyCertificate(UaPkiCertificate* self)
     {
         Marshal.FreeHGlobal((IntPtr)self->m_pData);
         self->m_pData = null;
     }
 
     /// <summary>Copy-constructs a key pair: self gets its own copy of other's bytes.</summary>
-    internal static UaPkiRsaKeyPair* sx(UaPkiRsaKeyPair* self, UaPkiRsaKeyPair* other)
+    internal static UaPkiRsaKeyPair* CopyRsaKeyPair(UaPkiRsaKeyPair* self, UaPkiRsaKeyPair* other)
     {
         self->m_Length = other->m_Length;
         self->m_pData = (byte*)Marshal.AllocHGlobal(other->m_Length);
@@ -44,7 +44,7 @@ internal static unsafe class Module1
     }
 
     /// <summary>Destroys a key pair, freeing its bytes.</summary>
-    internal static void sy(UaPkiRsaKeyPair* self)
+    internal static void DestroyRsaKeyPair(UaPkiRsaKeyPair* self)
     {
         Marshal.FreeHGlobal((IntPtr)self->m_pData);
         self->m_pData = null;

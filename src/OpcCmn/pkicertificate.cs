@@ -212,14 +212,14 @@ namespace Fenvovo.ClientAce.OpcCmn
 		{
 			UaPkiCertificate* ptr = (UaPkiCertificate*)(void*)Module1.@new(16u);
 			UaPkiCertificate* result;
-			// The flag stays false only if the Module1.ts call throws. The finally block then
+			// The flag stays false only if the Module1.CopyCertificate call throws. The finally block then
 			// deletes the 16-byte block so it does not leak, and the exception still propagates.
 			bool flag = false;
 			try
 			{
 				if (ptr != null)
 				{
-					result = Module1.ts(ptr, certificate);
+					result = Module1.CopyCertificate(ptr, certificate);
 					flag = true;
 				}
 				else
@@ -248,7 +248,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 			if (ptr3 != null)
 			{
 				UaPkiCertificate* ptr4 = ptr3;
-				Module1.tt(ptr4);
+				Module1.DestroyCertificate(ptr4);
 				Module1.delete(ptr4);
 				m_pUaPkiCertificate = null;
 			}
@@ -256,7 +256,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 			if (ptr != null)
 			{
 				UaPkiRsaKeyPair* ptr2 = ptr;
-				Module1.sy(ptr2);
+				Module1.DestroyRsaKeyPair(ptr2);
 				Module1.delete(ptr2);
 				m_pRsaKeyPair = null;
 			}
@@ -270,7 +270,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 			if (ptr != null)
 			{
 				UaPkiRsaKeyPair* ptr2 = ptr;
-				Module1.sy(ptr2);
+				Module1.DestroyRsaKeyPair(ptr2);
 				Module1.delete(ptr2);
 			}
 			// This uses the same throw-safe pattern as the constructor, with a 116-byte block.
@@ -281,7 +281,7 @@ namespace Fenvovo.ClientAce.OpcCmn
 			{
 				if (ptr3 != null)
 				{
-					result = Module1.sx(ptr3, rsaKeyPair);
+					result = Module1.CopyRsaKeyPair(ptr3, rsaKeyPair);
 					flag = true;
 				}
 				else
