@@ -210,31 +210,32 @@ namespace Fenvovo.ClientAce.OpcCmn
 
 		public unsafe PkiCertificate(UaPkiCertificate* certificate)
 		{
-			UaPkiCertificate* ptr = (UaPkiCertificate*)(void*)Module1.@new(16u);
+			UaPkiCertificate* block = (UaPkiCertificate*)Module1.@new(16u);
 			UaPkiCertificate* result;
-			// The flag stays false only if the Module1.CopyCertificate call throws. The finally block then
-			// deletes the 16-byte block so it does not leak, and the exception still propagates.
-			bool flag = false;
+			// constructed stays false only if the Module1.CopyCertificate call throws. The finally
+			// block then deletes the 16-byte block so it does not leak, and the exception still
+			// propagates.
+			bool constructed = false;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					result = Module1.CopyCertificate(ptr, certificate);
-					flag = true;
+					result = Module1.CopyCertificate(block, certificate);
+					constructed = true;
 				}
 				else
 				{
 					// When allocation returns null, this wrapper holds no certificate.
 					// ReleaseNative skips a null field.
 					result = null;
-					flag = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(block);
 				}
 			}
 			m_pUaPkiCertificate = result;
@@ -244,20 +245,16 @@ namespace Fenvovo.ClientAce.OpcCmn
 		private unsafe void ReleaseNative()
 		{
 			// Each native object is torn down with its own Module1 call before delete.
-			UaPkiCertificate* ptr3 = m_pUaPkiCertificate;
-			if (ptr3 != null)
+			if (m_pUaPkiCertificate != null)
 			{
-				UaPkiCertificate* ptr4 = ptr3;
-				Module1.DestroyCertificate(ptr4);
-				Module1.delete(ptr4);
+				Module1.DestroyCertificate(m_pUaPkiCertificate);
+				Module1.delete(m_pUaPkiCertificate);
 				m_pUaPkiCertificate = null;
 			}
-			UaPkiRsaKeyPair* ptr = m_pRsaKeyPair;
-			if (ptr != null)
+			if (m_pRsaKeyPair != null)
 			{
-				UaPkiRsaKeyPair* ptr2 = ptr;
-				Module1.DestroyRsaKeyPair(ptr2);
-				Module1.delete(ptr2);
+				Module1.DestroyRsaKeyPair(m_pRsaKeyPair);
+				Module1.delete(m_pRsaKeyPair);
 				m_pRsaKeyPair = null;
 			}
 		}
@@ -266,35 +263,33 @@ namespace Fenvovo.ClientAce.OpcCmn
 		{
 			// An existing key pair is released before the new one is made, so repeated calls do
 			// not leak the earlier one.
-			UaPkiRsaKeyPair* ptr = m_pRsaKeyPair;
-			if (ptr != null)
+			if (m_pRsaKeyPair != null)
 			{
-				UaPkiRsaKeyPair* ptr2 = ptr;
-				Module1.DestroyRsaKeyPair(ptr2);
-				Module1.delete(ptr2);
+				Module1.DestroyRsaKeyPair(m_pRsaKeyPair);
+				Module1.delete(m_pRsaKeyPair);
 			}
 			// This uses the same throw-safe pattern as the constructor, with a 116-byte block.
-			UaPkiRsaKeyPair* ptr3 = (UaPkiRsaKeyPair*)(void*)Module1.@new(116u);
+			UaPkiRsaKeyPair* block = (UaPkiRsaKeyPair*)Module1.@new(116u);
 			UaPkiRsaKeyPair* result;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
-				if (ptr3 != null)
+				if (block != null)
 				{
-					result = Module1.CopyRsaKeyPair(ptr3, rsaKeyPair);
-					flag = true;
+					result = Module1.CopyRsaKeyPair(block, rsaKeyPair);
+					constructed = true;
 				}
 				else
 				{
 					result = null;
-					flag = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete((void*)ptr3);
+					Module1.delete(block);
 				}
 			}
 			m_pRsaKeyPair = result;
