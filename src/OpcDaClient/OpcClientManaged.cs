@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SignatureInformation = System.Reflection.ParameterInfo;
 using System.Runtime.InteropServices;
 using Fenvovo.ClientAce.OpcCmn;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Fenvovo.ClientAce.OpcCmn;
-using SignatureInformation = System.Reflection.ParameterInfo;
 
 namespace Fenvovo.ClientAce.OpcDaClient
 {
