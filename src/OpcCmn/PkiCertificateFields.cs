@@ -48,14 +48,20 @@ namespace Fenvovo.ClientAce.OpcCmn
 
 		private string validFrom()
 		{
-			DateTime notBefore = x509Certificate().NotBefore;
-			return notBefore.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
+			return universalTime(x509Certificate().NotBefore);
 		}
 
 		private string validTo()
 		{
-			DateTime notAfter = x509Certificate().NotAfter;
-			return notAfter.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
+			return universalTime(x509Certificate().NotAfter);
+		}
+
+		/// <summary>
+		/// Formats a validity bound as UTC in ISO 8601, for example 2026-12-14T02:11:30Z.
+		/// </summary>
+		private static string universalTime(DateTime time)
+		{
+			return time.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
 		}
 
 		private string serialNumber()
